@@ -5,10 +5,7 @@ using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
-/// <summary>
-/// The engine's part: builds the panel as its scene would, runs the frames, and turns typed lines
-/// into typing and clicks.
-/// </summary>
+// The engine's part: builds the panel as its scene would, runs frames, turns lines into typing and clicks.
 public class Panel
 {
     public readonly Dictionary<string, InputField> Fields = new();
@@ -19,10 +16,10 @@ public class Panel
 
     public Panel()
     {
-        GameObject panel = new GameObject();
+        GameObject panel = new();
         Calculator = Add<AOBCalculator>(panel);
         Add<Text>(panel);
-        GameObject button = new GameObject();
+        GameObject button = new();
         Calculator.facingButton = Add<Button>(button);
         Facing = Add<FacingButtonManager>(button);
         Facing.arrow = Add<Image>(new GameObject());
@@ -44,7 +41,7 @@ public class Panel
 
     private InputField AddField(string name)
     {
-        GameObject field = new GameObject();
+        GameObject field = new();
         InputFieldManager manager = Add<InputFieldManager>(field);
         manager.limit = 6;
         manager.invalidObj = new GameObject();
@@ -81,8 +78,8 @@ public class Panel
             }
             panel.Frame();
             Text shown = panel.Calculator.GetComponent<Text>();
-            var invalid = panel.Fields.Where(f => f.Value.GetComponent<InputFieldManager>().invalidObj.activeSelf);
-            Console.WriteLine($"{shown.text} {shown.color} | {panel.Facing.text.text} | invalid: {string.Join(" ", invalid.Select(f => f.Key))}");
+            var invalid = panel.Fields.Keys.Where(name => panel.Fields[name].GetComponent<InputFieldManager>().invalidObj.activeSelf);
+            Console.WriteLine($"{shown.text} {shown.color} | {panel.Facing.text.text} | invalid: {string.Join(" ", invalid)}");
         }
     }
 }

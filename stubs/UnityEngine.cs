@@ -98,7 +98,7 @@ namespace UnityEngine.UI
         public bool isFocused;
         private string typed = "";
 
-        // Text set is taken as typed: under Decimal only digits and '.' stay, then the limit cuts it.
+        // Set text is taken as typed.
         public string text
         {
             get => typed;
