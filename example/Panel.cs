@@ -48,6 +48,8 @@ public class Panel
         return Fields[name] = Add<InputField>(field);
     }
 
+    public bool Marked(string name) => Fields[name].GetComponent<InputFieldManager>().invalidObj.activeSelf;
+
     // Start on every behaviour the first time, then Update on each, the calculator first.
     public void Frame()
     {
@@ -78,8 +80,7 @@ public class Panel
             }
             panel.Frame();
             Text shown = panel.Calculator.GetComponent<Text>();
-            var invalid = panel.Fields.Keys.Where(name => panel.Fields[name].GetComponent<InputFieldManager>().invalidObj.activeSelf);
-            Console.WriteLine($"{shown.text} {shown.color} | {panel.Facing.text.text} | invalid: {string.Join(" ", invalid)}");
+            Console.WriteLine($"{shown.text} {shown.color} | {panel.Facing.text.text} | invalid: {string.Join(" ", panel.Fields.Keys.Where(panel.Marked))}");
         }
     }
 }

@@ -8,7 +8,6 @@ public class PanelTests
     private readonly Panel panel = new Panel();
     private Text Shown => panel.Calculator.GetComponent<Text>();
     private float Angle => float.Parse(Shown.text);
-    private bool Marked(string name) => panel.Fields[name].GetComponent<InputFieldManager>().invalidObj.activeSelf;
 
     private void Type(params string[] texts)
     {
@@ -50,11 +49,11 @@ public class PanelTests
         Type("1", "2", "1", "1");
         Focus(true);
         Type("1.2.3", "0", "12.5", "");
-        Assert.All(panel.Fields.Keys, name => Assert.False(Marked(name)));
+        Assert.All(panel.Fields.Keys, name => Assert.False(panel.Marked(name)));
         Assert.Equal("Angle On Bow", Shown.text);
         Focus(false);
         panel.Frame();
-        Assert.All(panel.Fields.Keys, name => Assert.True(Marked(name)));
+        Assert.All(panel.Fields.Keys, name => Assert.True(panel.Marked(name)));
         Assert.Equal(Color.grey, Shown.color);
     }
 
