@@ -86,9 +86,9 @@ public class AOBCalculator : MonoBehaviour
             Debug.Log("calculating");
             aob = Calculate();
             Text myText = GetComponentInChildren<Text>();
-            // Calculate returns zero only for a facing target whose ratio is zero; a NaN from a
-            // ratio above 1 is shown as text.
-            if (aob == 0)
+            // Calculate returns zero only for a facing target whose ratio is zero, and NaN for a
+            // ratio above 1; both are shown as invalid.
+            if (aob == 0 || float.IsNaN(aob))
             {
                 myText.color = Color.red;
                 myText.text = "Invalid Angle";

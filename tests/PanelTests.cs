@@ -34,13 +34,13 @@ public class PanelTests
     }
 
     [Fact]
-    public void AngleShowsInBlackAndNaNAboveARatioOfOne()
+    public void AngleShowsInBlackAndIsInvalidAboveARatioOfOne()
     {
         Type("1", "2", "1", "1");
         Assert.Equal(30, Angle, 0.1);
         Assert.Equal(Color.black, Shown.color);
         Type("3", "2", "1", "1");
-        Assert.True(float.IsNaN(Angle));
+        Assert.Equal("Invalid Angle", Shown.text);
     }
 
     [Fact]
